@@ -14,7 +14,6 @@ public class Scene
     public static Scene Load()
     {
         GameObject.all.Clear();
-        Application.loadedLevel = 0;
         Application.levelToLoad = -1;
         Scene scene = new Scene();
         new GameObject("Main Camera").tag = "MainCamera";
