@@ -98,9 +98,10 @@ public class Scene
         string shown = Screen();
         Console.WriteLine(shown);
         MonoBehaviour.RunCoroutines();
-        if (Screen() != shown)
+        string now = Screen();
+        if (now != shown)
         {
-            Console.WriteLine(Screen());
+            Console.WriteLine(now);
         }
         return Application.levelToLoad < 0 ? this : Load();
     }
