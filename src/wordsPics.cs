@@ -23,7 +23,7 @@ public class wordsPics : MonoBehaviour
     [NonSerialized()]
     public static int word;
     [NonSerialized()]
-    public static int zcore;
+    public static int totalScore;
     public int globalNumber;
 
     public int monkey;
@@ -37,7 +37,7 @@ public class wordsPics : MonoBehaviour
     public List<List<string>> words = new List<List<string>>();
 
     /// <summary>
-    /// The finalSuccess check runs after create, so zcore is the total that create has just
+    /// The finalSuccess check runs after create, so totalScore is the total that create has just
     /// recomputed from PlayerPrefs.
     /// </summary>
     public virtual void Start()
@@ -46,7 +46,7 @@ public class wordsPics : MonoBehaviour
         create();
         // 395 is 79 solved pictures at 5 points each, which is every entry that Main adds to
         // words.
-        if (zcore >= 395 && monkey == 0)
+        if (totalScore >= 395 && monkey == 0)
         {
             finalSuccess.SetActive(true);
             monkey = 1;
@@ -57,13 +57,13 @@ public class wordsPics : MonoBehaviour
     {
         // The score is rebuilt from stored keys on every round rather than kept as a running
         // count. Keys that were never set read as 0.
-        zcore = 0;
+        totalScore = 0;
 
         // Scans 80 keys, one more than the 79 entries. The extra key reads 0 unless it has been
         // set.
         for (int i = 0; i < 80; i++)
         {
-            zcore += PlayerPrefs.GetInt("spScore" + i);
+            totalScore += PlayerPrefs.GetInt("spScore" + i);
 
         }
 
@@ -71,7 +71,7 @@ public class wordsPics : MonoBehaviour
         // words.
         int rando = UnityEngine.Random.Range(0, words.Count);
 
-        if (zcore != 420)
+        if (totalScore != 420)
         {
  
             // Keeps redrawing until it reaches an unsolved picture. Once every picture is solved,
@@ -82,7 +82,7 @@ public class wordsPics : MonoBehaviour
 
                 // Stops the redraw when the score reaches 395, which is every picture solved. A
                 // solved picture is then shown again instead of the loop spinning forever.
-                if (zcore >= 395)
+                if (totalScore >= 395)
                 {
                     break;
                 }
@@ -114,7 +114,7 @@ public class wordsPics : MonoBehaviour
 
 
         pic.GetComponentInChildren<RawImage>().texture = Sprites[rando];
-        ((Text)score.GetComponent(typeof(Text))).text = "Your Score: " + zcore;
+        ((Text)score.GetComponent(typeof(Text))).text = "Your Score: " + totalScore;
 
 
 
@@ -148,7 +148,7 @@ public class wordsPics : MonoBehaviour
 
     public virtual void replay()
     {
-        // Reloads the current scene. The static zcore keeps its value until create recalculates
+        // Reloads the current scene. The static totalScore keeps its value until create recalculates
         // it.
         Application.LoadLevel(Application.loadedLevel);
     }
