@@ -109,12 +109,12 @@ public class wordsPics : MonoBehaviour
             number2 = 0;
         } 
 
-        button1.GetComponentInChildren<Text>().text = "" + words[rando][number];
-        button2.GetComponentInChildren<Text>().text = "" + words[rando][number2];
+        button1.GetComponentInChildren<Text>().text = words[rando][number];
+        button2.GetComponentInChildren<Text>().text = words[rando][number2];
 
 
         pic.GetComponentInChildren<RawImage>().texture = Sprites[rando];
-        ((Text)score.GetComponent(typeof(Text))).text = "Your Score: " + totalScore;
+        score.GetComponent<Text>().text = "Your Score: " + totalScore;
 
 
 

@@ -63,14 +63,9 @@ namespace UnityEngine
             return component;
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
-        }
-
         public T GetComponent<T>() where T : Component
         {
-            return (T)GetComponent(typeof(T));
+            return (T)components.Find(c => c is T);
         }
 
         // Looks at this object first, then at its children.
