@@ -23,9 +23,9 @@ public class buttonz : MonoBehaviour
     public virtual void thisButton()
     {
 
-        String name = GetComponentInChildren<Text>().text;
+        String label = GetComponentInChildren<Text>().text;
 
-        if (name == pic.GetComponent<RawImage>().mainTexture.name)
+        if (label == pic.GetComponent<RawImage>().mainTexture.name)
         {
              // Each solved picture is stored as 5 under its own index key. Solving the same
              // picture again rewrites the same key, so the total never counts it twice.
@@ -36,7 +36,7 @@ public class buttonz : MonoBehaviour
         }
 
         // This is the exact opposite of the test above, so each tap starts exactly one waitReplay.
-        if (name != pic.GetComponent<RawImage>().mainTexture.name)
+        if (label != pic.GetComponent<RawImage>().mainTexture.name)
         {
             fail.SetActive(true);
             AudioSource.PlayClipAtPoint(failSound, GameObject.FindGameObjectWithTag("MainCamera").transform.position, 1f);
